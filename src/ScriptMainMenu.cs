@@ -27,9 +27,8 @@ public class ScriptMainMenu : MonoBehaviour
 		if (GUILayout.Button ("Play Game", "MenuButton"))
 		{
 			audio.PlayOneShot (buttonSound);
-			// Lower-case "level01", while the instructions screen loads "Level01"; each must match
-			// a scene name.
-			Application.LoadLevel ("level01");
+			// The scene name must match a scene in the build settings, case included.
+			Application.LoadLevel ("Level01");
 		}
 		
 		GUILayout.EndArea ();
