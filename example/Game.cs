@@ -50,8 +50,8 @@ public static class Game
 					body.velocity = body.transform.forward * number;
 				}
 				break;
-			case "enter" when GameObject.Find("CollidersMesh") && GameObject.Find(argument):
-				Host.Contact(GameObject.Find("CollidersMesh"), GameObject.Find(argument));
+			case "enter" when GameObject.Find("CollidersMesh") && Named(argument):
+				Host.Contact(GameObject.Find("CollidersMesh"), Named(argument));
 				break;
 			case "wait" when Number(argument, out number):
 				for (int i = 1; i < Math.Round(number / FrameTime); i++)
@@ -59,13 +59,28 @@ public static class Game
 					Frame();
 				}
 				break;
-			case "show" when GameObject.Find(argument):
-				return Show(GameObject.Find(argument));
+			case "show" when Named(argument):
+				return Show(Named(argument));
 			default:
 				return Usage + "; no such key, number or object in: " + line.Trim();
 		}
 		Frame();
 		return Report();
+	}
+
+	/// <summary>
+	/// The object at a path such as "Prefab1_rock_fall_L/coin_collider": a root found by name, then
+	/// a child at each step; null when there is none.
+	/// </summary>
+	public static GameObject Named(string path)
+	{
+		string[] steps = path.Split('/');
+		Transform found = GameObject.Find(steps[0]) ? GameObject.Find(steps[0]).transform : null;
+		foreach (string step in steps.Skip(1))
+		{
+			found = found ? found.Find(step) : null;
+		}
+		return found ? found.gameObject : null;
 	}
 
 	/// <summary>

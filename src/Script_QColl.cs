@@ -130,10 +130,6 @@ public class Script_QColl : MonoBehaviour
 			rightBlock.Find ("coin_collider").collider.enabled = key;
 		else
 			rightBlock.Find ("coin_collider").collider.enabled = false;
-		
-		// This repeats the block collider setting from above, so when road blocks are off it is
-		// still set to key here.
-		leftBlock.collider.enabled = key;
  	}
 	
 	/// <summary>
@@ -159,8 +155,6 @@ public class Script_QColl : MonoBehaviour
 			leftBlock.Find ("coin_collider").collider.enabled = key;
 		else
 			leftBlock.Find ("coin_collider").collider.enabled = false;
-			
-		rightBlock.collider.enabled = key;
  	}
 
 }

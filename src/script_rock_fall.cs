@@ -32,6 +32,9 @@ public class Script_rock_fall : MonoBehaviour {
 		
 	public IEnumerator OnTriggerEnter () {
 		if(animate == 1) {
+			// Cleared as the sequence starts, so entering again while it runs drops no second rock
+			// and puts the car back only once, until the lap counter sets it again.
+			animate = 0;
 			
 			if(counterBlock) {
 					counterBlock.Find("coin_collider").collider.enabled = false;
@@ -74,10 +77,6 @@ public class Script_rock_fall : MonoBehaviour {
 			((ScriptGui)gTarget.GetComponent(typeof(ScriptGui))).wayMark = "w";
 			yield return new WaitForSeconds(1.0f);
 			((ScriptGui)gTarget.GetComponent(typeof(ScriptGui))).wayMark = "";
-			
-			// Cleared only after the whole sequence, so entering the trigger again while the
-			// coroutine runs starts a second rock, warning and reset.
-			animate = 0;
 			
 			
 		}	
