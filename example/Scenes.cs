@@ -24,9 +24,10 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// The level: the HUD, the question bank, the lap counter, the jeep, and four question signs,
-	/// each arming one of its two rock-fall lanes; then the direction check and the bridge score
-	/// that the lap counter resets.
+	/// The level: the HUD, the question bank, the lap counter, the jeep; six question signs, each
+	/// arming one of its two lanes: rock falls (signs 1, 2, 3, 6), the blocks before the bridge
+	/// (sign 4) and the gold mine (sign 5); the bridge, its score, the direction check and the
+	/// waypoints.
 	/// </summary>
 	static void Level01()
 	{
@@ -39,50 +40,92 @@ public static class Scenes
 		Transform rock = Make("rock", null).transform;
 		foreach (int n in new[] { 1, 2, 3, 6 })
 		{
-			Script_rock_fall left = Lane("Prefab" + n + "_rock_fall_L", rock, n);
-			Script_rock_fall right = Lane("Prefab" + n + "_rock_fall_R", rock, n);
-			left.counterBlock = right.transform;
-			right.counterBlock = left.transform;
-			Sign("q" + n + "_collider", left.transform, right.transform);
+			foreach (Script_rock_fall fall in Pair<Script_rock_fall>("Prefab" + n + "_rock_fall", n, typeof(Script_score)))
+			{
+				fall.prefab = rock;
+				fall.restorePosition = new Vector3(0f, 0f, 100f * n - 30f);
+				Script_score coin = Coin<Script_score>(fall);
+				coin.timeIncrease = 5;
+				if (n == 6)
+				{
+					coin.scorePoint = 20;
+					coin.bigScoreMessage = "20 points!";
+				}
+			}
 		}
+		ScriptBridgeTrigger bridge = Get<ScriptBridgeTrigger>(Trigger("bridge_trigger", null, typeof(AudioSource), typeof(ScriptBridgeTrigger)));
+		bridge.audio.clip = new AudioClip { name = "collapse" };
+		bridge.prefab = Make("bridge_dust", null).transform;
+		bridge.bridgeCollider = Make("bridge_collider", null, typeof(Collider)).transform;
+		bridge.bridgeAnimated = Make("bridge_animated", null, typeof(Animation)).transform;
+		bridge.restorePosition = new Vector3(0f, 0f, 370f);
+		bridge.restoreRotation = new Vector3(0f, 90f, 0f);
+		string pieces = "static remains _trigger _frag_054 _frag_056 _frag_057 _frag_061 _frag_062 _frag_063 _frag_064 _frag_068 _frag_069 _frag_070 _frag_071 "
+			+ "_frag_073 _frag_074 _frag_076 _frag_077 _frag_082 _frag_088 _frag_093 _frag_094 _frag_099 _frag_100 _frag_101 _frag_102 _frag_106 _frag_107";
+		foreach (string piece in pieces.Split(' '))
+		{
+			GameObject made = Make("bridge_" + piece, bridge.bridgeAnimated, typeof(Renderer), typeof(Collider));
+			Get<Renderer>(made).enabled = made.collider.enabled = piece == "static";
+		}
+		foreach (ScriptBlockCollision block in Pair<ScriptBlockCollision>("Block", 4))
+		{
+			block.remoteTrigger = bridge.transform;
+		}
+		Transform dust = Make("gold_dust", null).transform;
+		foreach (ScriptGoldMineBlockCollision miss in Pair<ScriptGoldMineBlockCollision>("GoldMine", 5, typeof(ScriptGoldMinePrize)))
+		{
+			ScriptGoldMinePrize prize = Coin<ScriptGoldMinePrize>(miss);
+			prize.goldDustPrefab = dust;
+			prize.timeIncrease = 10;
+			prize.scorePoint = 30;
+			prize.scoreMessage = "30 points!";
+		}
+		Get<Script_bridge_score>(Trigger("bridge_score", null, typeof(AudioSource), typeof(Script_bridge_score))).timeIncrease = 5;
 		GameObject check = Trigger("Check1", null, typeof(ScriptDirectionCheck));
 		Make("TriggerB", check.transform, typeof(Collider), typeof(ScriptWrongDirectionMessage));
-		Get<Script_bridge_score>(Trigger("bridge_score", null, typeof(AudioSource), typeof(Script_bridge_score))).timeIncrease = 5;
+		for (int n = 1; n <= 8; n++)
+		{
+			Get<WayP>(Trigger("WayPoint" + n, null, typeof(WayP))).no = n;
+		}
 	}
 
 	/// <summary>
-	/// A rock-fall lane: its trigger, the rock's solid collider and the coin, which is off until a
-	/// question sign arms it. Lane 6's coin is a big one.
+	/// The two lanes, NAME_L and NAME_R, that question sign qN arms: each a trigger with its
+	/// script, the rock's solid collider and the coin, all off until the sign arms them. Each
+	/// lane's script is handed the other lane as its counterBlock.
 	/// </summary>
-	static Script_rock_fall Lane(string name, Transform rock, int n)
+	static T[] Pair<T>(string name, int sign, params Type[] coin) where T : MonoBehaviour
 	{
-		GameObject lane = Trigger(name, null, typeof(Animation), typeof(AudioSource), typeof(Script_rock_fall));
-		Make("rockcollision", lane.transform, typeof(Collider));
-		Script_score coin = Get<Script_score>(Trigger("coin_collider", lane.transform, typeof(AudioSource), typeof(Script_score)));
-		coin.collider.enabled = false;
-		coin.timeIncrease = 5;
-		if (n == 6)
+		T[] lanes = new[] { -5f, 5f }.Select(x =>
 		{
-			coin.scorePoint = 20;
-			coin.bigScoreMessage = "20 points!";
-		}
-		Script_rock_fall fall = Get<Script_rock_fall>(lane);
-		fall.prefab = rock;
-		fall.restorePosition = new Vector3(0f, 0f, 100f * n - 30f);
-		return fall;
+			GameObject lane = Trigger(name + (x < 0 ? "_L" : "_R"), null, typeof(Animation), typeof(AudioSource), typeof(T));
+			GameObject made = Trigger("coin_collider", lane.transform, coin.Prepend(typeof(AudioSource)).ToArray());
+			lane.transform.position = made.transform.position = new Vector3(x, 0f, 100f * sign);
+			lane.collider.enabled = made.collider.enabled = false;
+			Make("rockcollision", lane.transform, typeof(Collider)).collider.enabled = false;
+			return Get<T>(lane);
+		}).ToArray();
+		typeof(T).GetField("counterBlock").SetValue(lanes[0], lanes[1].transform);
+		typeof(T).GetField("counterBlock").SetValue(lanes[1], lanes[0].transform);
+		Sign("q" + sign + "_collider", lanes[0].transform, lanes[1].transform);
+		return lanes;
+	}
+
+	static T Coin<T>(Component lane) where T : Component
+	{
+		return Get<T>(lane.transform.Find("coin_collider").gameObject);
 	}
 
 	/// <summary>
 	/// A question sign's trigger and its sign board, whose "sign" shows which lane is true.
 	/// </summary>
-	static Script_QColl Sign(string name, Transform left, Transform right)
+	static void Sign(string name, Transform left, Transform right)
 	{
 		Script_QColl sign = Get<Script_QColl>(Trigger(name, null, typeof(Script_QColl)));
 		sign.leftBlock = left;
 		sign.rightBlock = right;
 		sign.signBoard = Make(name.Replace("collider", "board"), null).transform;
 		Make("sign", sign.signBoard, typeof(Renderer));
-		return sign;
 	}
 
 	static GameObject Trigger(string name, Transform parent, params Type[] components)

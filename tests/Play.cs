@@ -69,7 +69,8 @@ static class Level
 		string question = Gui.questionText;
 		bool isTrue = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "questions.txt")).Contains("1," + question);
 		bool half = Script<Renderer>("q" + sign + "_board/sign").material.GetTextureOffset("_MainTex").x == 0.5f;
-		string left = "Prefab" + sign + "_rock_fall_L", right = "Prefab" + sign + "_rock_fall_R";
+		Script_QColl lanes = Script<Script_QColl>("q" + sign + "_collider");
+		string left = lanes.leftBlock.name, right = lanes.rightBlock.name;
 		return isTrue == half ? (left, right) : (right, left);
 	}
 }
