@@ -24,7 +24,8 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// The level: the HUD, the question bank, the lap counter, the jeep; six question signs, each
+	/// The level: the HUD, the question bank, the lap counter, the jeep with its sound objects, the
+	/// guard rail, two cameras, water, a waterfall and the sign test; six question signs, each
 	/// arming one of its two lanes: rock falls (signs 1, 2, 3, 6), the blocks before the bridge
 	/// (sign 4) and the gold mine (sign 5); the bridge, its score, the direction check and the
 	/// waypoints.
@@ -36,7 +37,22 @@ public static class Scenes
 			new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "questions.txt")));
 		Get<ScriptLapCounter>(Trigger("LapCounterTrigger", null, typeof(ScriptLapCounter))).totalLaps = 2;
 		GameObject jeep = Make("Prefab_jeep", null, typeof(Rigidbody));
-		Make("CollidersMesh", jeep.transform, typeof(Collider));
+		Get<Script_GuardRailCollision>(Make("CollidersMesh", jeep.transform, typeof(Collider), typeof(AudioSource), typeof(Script_GuardRailCollision))).ct = jeep.transform;
+		Make("JeepEngine", jeep.transform, typeof(AudioSource), typeof(Rigidbody), typeof(Script_Jeep_engine));
+		Make("JeepDirt", jeep.transform, typeof(AudioSource), typeof(Rigidbody), typeof(Script_Jeep_dirt));
+		Make("JeepStart", jeep.transform, typeof(AudioSource), typeof(Script_Jeep_start));
+		Get<Script_Jeep_wheels>(Make("JeepWheels", jeep.transform, typeof(AudioSource), typeof(Script_Jeep_wheels))).ct = jeep.transform;
+		Make("Theme", jeep.transform, typeof(AudioSource), typeof(Rigidbody), typeof(Script_theme));
+		Trigger("guard_rail", null);
+		Get<SmoothFollow>(Make("Main Camera", null, typeof(Camera), typeof(SmoothFollow))).target = jeep.transform;
+		SmoothLookAt look = Get<SmoothLookAt>(Make("LookAtCamera", null, typeof(Camera), typeof(SmoothLookAt)));
+		look.target = jeep.transform;
+		look.transform.position = new Vector3(0f, 0f, -20f);
+		Make("water", null, typeof(Renderer), typeof(Script_water));
+		Make("waterfall", null, typeof(Renderer), typeof(ScriptWaterfall));
+		Script_Sign_test signTest = Get<Script_Sign_test>(Make("SignTest", null, typeof(Script_Sign_test)));
+		signTest.signBoard = Make("sign_test_board", null).transform;
+		Make("sign_mark", signTest.signBoard, typeof(Renderer));
 		Transform rock = Make("rock", null).transform;
 		foreach (int n in new[] { 1, 2, 3, 6 })
 		{

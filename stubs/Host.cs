@@ -171,11 +171,11 @@ namespace UnityStandIn
 			{
 				return;
 			}
-			gameObject.destroyed = true;
 			foreach (Component component in gameObject.components)
 			{
 				Send(component, "OnDisable", null);
 			}
+			gameObject.destroyed = true;
 			routines.RemoveAll(r => r.owner.gameObject == gameObject);
 		}
 
