@@ -31,6 +31,8 @@ public static class Game
 		string[] words = line.Trim().Split(' ', 2);
 		string argument = words.Length > 1 ? words[1].Trim() : "";
 		int cut = argument.LastIndexOf(' ');
+		GameObject named = Named(argument);
+		GameObject jeep = GameObject.Find("Prefab_jeep");
 		float number;
 		KeyCode key;
 		switch (words[0])
@@ -44,14 +46,14 @@ public static class Game
 			case "axis" when cut > 0 && Number(argument.Substring(cut + 1), out number):
 				Host.Axis(argument.Substring(0, cut), number);
 				break;
-			case "speed" when Number(argument, out number) && GameObject.Find("Prefab_jeep"):
-				foreach (Rigidbody body in Tree(GameObject.Find("Prefab_jeep").transform).Select(t => t.rigidbody).Where(b => b))
+			case "speed" when Number(argument, out number) && jeep:
+				foreach (Rigidbody body in Tree(jeep.transform).Select(t => t.rigidbody).Where(b => b))
 				{
 					body.velocity = body.transform.forward * number;
 				}
 				break;
-			case "enter" when GameObject.Find("CollidersMesh") && Named(argument):
-				Host.Contact(GameObject.Find("CollidersMesh"), Named(argument));
+			case "enter" when jeep && named:
+				Host.Contact(jeep.transform.Find("CollidersMesh").gameObject, named);
 				break;
 			case "wait" when Number(argument, out number):
 				for (int i = 1; i < Math.Round(number / FrameTime); i++)
@@ -59,8 +61,8 @@ public static class Game
 					Frame();
 				}
 				break;
-			case "show" when Named(argument):
-				return Show(Named(argument));
+			case "show" when named:
+				return Show(named);
 			default:
 				return Usage + "; no such key, number or object in: " + line.Trim();
 		}
