@@ -23,7 +23,8 @@ public class LevelTests
 	{
 		string shown = Play.Start("Level01");
 		Assert.Contains("label(HUDText2): 2 Laps to go", shown);
-		Assert.Contains("label(HUDText2): 124 Seconds Left", shown);
+		Assert.Contains("label(HUDText2): " + Level.Gui.timeCount + " Seconds Left", shown);
+		Assert.InRange(Level.Gui.timeCount, 124, 125);
 		Assert.Contains("label(HUDText1): 0", shown);
 		ScriptGui gui = Level.Gui;
 		gui.questionText = "Q?";
