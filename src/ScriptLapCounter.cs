@@ -32,7 +32,13 @@ public class ScriptLapCounter : MonoBehaviour
 		StartCoroutine (tcheck (timeCounter));
 		
 		if (Input.GetKeyDown (KeyCode.Escape))
+		{
+			// Leaving while paused or in slow motion must not carry the stopped time and sound
+			// into the next game.
+			Time.timeScale = 1;
+			AudioListener.pause = false;
 			Application.LoadLevel ("ScreenMainMenu");
+		}
 		
 		if (Input.GetKeyDown (KeyCode.P))
 			

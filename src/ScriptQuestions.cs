@@ -21,12 +21,12 @@ public class ScriptQuestions : MonoBehaviour
 
 	public void Start ()
 	{
-		// Splits into lines on '\n' only; a trailing '\r' stays on each field.
-		string[] splitText = myTextFile.text.Split("\n"[0]);
+		// Splits into lines on '\n' only; a trailing '\r' stays on each field. The end of the
+		// file is trimmed first, so a final newline makes no blank last line.
+		string[] splitText = myTextFile.text.TrimEnd().Split("\n"[0]);
 		for(int x = 0; x < splitText.Length;x++)
 		{
-			// Each line must read "flag,question"; a line without a comma, such as a blank last
-			// line, makes index 1 fail.
+			// Each line must read "flag,question"; a line without a comma makes index 1 fail.
 			tempArray = splitText[x].Split(","[0]);
 			// tf and questions stay aligned by index; Script_QColl removes from both at the same
 			// position.

@@ -63,7 +63,10 @@ public class LevelTests
 		Assert.Equal(left, Level.Gui.timeCount);
 		Assert.DoesNotContain("Paused", Game.Do("key P"));
 		Assert.Equal(1f, Time.timeScale);
+		Game.Do("key P");
 		Assert.StartsWith("scene ScreenMainMenu", Game.Do("key Escape"));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
