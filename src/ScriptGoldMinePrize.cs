@@ -37,7 +37,7 @@ public class ScriptGoldMinePrize : MonoBehaviour
 		// Gold dust spawns 10 units up and 20 along z from the prize.
 		Transform goldParticle = (Transform)UnityEngine.Object.Instantiate(this.goldDustPrefab, base.transform.position + new Vector3(0f, 10f, 20f), Quaternion.AngleAxis(-90f, Vector3.left));
 		this.lapCounterTarget = GameObject.Find("LapCounterTrigger");
-		(this.lapCounterTarget.GetComponent(typeof(ScriptLapCounter)) as ScriptLapCounter).timeLimit = ((this.lapCounterTarget.GetComponent(typeof(ScriptLapCounter)) as ScriptLapCounter).timeLimit + this.timeIncrease);
+		(this.lapCounterTarget.GetComponent(typeof(ScriptLapCounter)) as ScriptLapCounter).timeLimit = (this.lapCounterTarget.GetComponent(typeof(ScriptLapCounter)) as ScriptLapCounter).timeLimit + this.timeIncrease;
 		gTarget = GameObject.Find("myGui");
 		(gTarget.GetComponent(typeof(ScriptGui)) as ScriptGui).score = (gTarget.GetComponent(typeof(ScriptGui)) as ScriptGui).score + this.scorePoint;
 		(gTarget.GetComponent(typeof(ScriptGui)) as ScriptGui).questionText = string.Empty;

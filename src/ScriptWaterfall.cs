@@ -8,7 +8,7 @@ public class ScriptWaterfall : MonoBehaviour
 	public void Update ()
 	{
 		// The offset grows without limit; wrapped texture tiling makes it repeat.
-		float scroll = ((Time.time * scrollSpeed));
+		float scroll = Time.time * scrollSpeed;
 		renderer.material.SetTextureOffset ("_MainTex", new Vector2 (0, scroll));
 		
 	}

@@ -44,9 +44,8 @@ public class SmoothFollow : MonoBehaviour
 		// Backs off along the smoothed yaw only, so the target's pitch and roll never tilt the
 		// camera.
 		base.transform.position = base.transform.position - currentRotation * Vector3.forward * this.distance;
-		float newHeight = currentHeight;
 		Vector3 newPosition = base.transform.position;
-		newPosition.y = newHeight;
+		newPosition.y = currentHeight;
 		base.transform.position = newPosition;
 		if (this.target.rigidbody)
 		{

@@ -79,7 +79,7 @@ public class SmoothLookAt : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 lookTarget = default(Vector3);
+		Vector3 lookTarget;
 		if (this.target.rigidbody)
 		{
 			lookTarget = this.target.rigidbody.worldCenterOfMass;
