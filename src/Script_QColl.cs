@@ -112,7 +112,7 @@ public class Script_QColl : MonoBehaviour
 	{
 		if (enableRoadBlock)
 		{
-			// The collider must exist or this lookup throws; Find itself must also succeed.
+			// Find must succeed or this throws; a child without a collider is skipped.
 			if (leftBlock.Find ("rockcollision").collider)
 				leftBlock.Find ("rockcollision").collider.enabled = key;
 			
